@@ -1,0 +1,36 @@
+using UnityEngine;
+[System.Serializable]
+public class Obstacle : MonoBehaviour {
+
+	private float tim;
+	public Obstacle() {
+	}
+	
+	void Start () {
+	}
+	
+	void Update () {
+	var on = true;
+	if(GameOn.gameon==on)
+{
+}
+
+}
+	void OnTriggerEnter(Collider col) {
+
+	// Obstacles are removed by name. A "wall" hit destroys this obstacle. A "hit" object ends the
+	// run.
+	if(col.gameObject.name=="wall")
+	Destroy(this.gameObject);
+	if(col.gameObject.name=="hit")
+	{
+	
+	GameObject go2= (GameObject)Resources.Load("Prefs/blast", typeof(GameObject));
+	Instantiate (go2, transform.position, transform.rotation);
+	// The collider is turned off so the same crash cannot trigger twice.
+	collider.enabled = false;
+	GameOn.gameon=false;
+	GameOn.GameOver=true;
+	}
+	}
+}

@@ -1,0 +1,58 @@
+using UnityEngine;
+[System.Serializable]
+public class stopsound : MonoBehaviour {
+	public bool sound;
+	public float vol;
+	
+	public GameObject bgtexture1;
+	[System.NonSerialized]
+	public static float soundCount;
+	
+	public stopsound() {}
+	
+	void Start () {
+	vol= PlayerPrefs.GetFloat("vol");
+	// The stored count is written before it is incremented, so it is not the new value.
+	PlayerPrefs.SetFloat("soundCount",soundCount);
+	soundCount+=1+PlayerPrefs.GetFloat("soundCount");
+		// On the first launch, sound starts muted with a volume of 0.
+		if(soundCount<=1)
+		{
+	vol= 0;
+	PlayerPrefs.SetFloat("vol",0);
+	}
+	}
+	
+	void Update () {
+	AudioListener.volume= vol;
+	// The mute overlay shows only when the volume is exactly 0 or exactly 1.
+	if(vol==0)
+	bgtexture1.renderer.enabled = true;
+	else if(vol==1)
+	bgtexture1.renderer.enabled = false;
+	}
+	void OnMouseDown()
+	{
+	var on = true;
+	// A click toggles the sound, saves the volume, and shows the overlay when muted.
+	if(sound==on)
+	{
+	sound=false;
+	vol=0;
+	PlayerPrefs.SetFloat("vol",vol);
+	PlayerPrefs.Save();
+	bgtexture1.renderer.enabled = true;
+	}
+	else if(sound==false)
+	{
+	vol=1;
+	sound=true;
+	PlayerPrefs.SetFloat("vol",vol);
+	PlayerPrefs.Save();
+	bgtexture1.renderer.enabled = false;
+	}
+	}
+	void OnMouseUp()
+	{
+	}
+}

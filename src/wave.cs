@@ -1,0 +1,29 @@
+using UnityEngine;
+[System.Serializable]
+public class wave : MonoBehaviour {
+	[System.NonSerialized]
+	public static float b;
+	private float wavetim;
+	public wave () {
+	
+	}
+	
+	void Start () {
+	
+	}
+	
+	void Update () {
+	var on = true;
+	if(GameOn.gameon==on)
+		{
+	wavetim+=1*Time.deltaTime;
+	
+	// The wave count goes up every 15 seconds of play. b is static, so it is never reset here.
+	if(wavetim>15)
+	{
+	wavetim=0;
+	b=b+1;
+	}
+	}
+	}
+}
