@@ -22,7 +22,7 @@ public class CreateObstacle : MonoBehaviour {
 	if(GameOn.gameon==on)
 	{
 	tim+=1*Time.deltaTime;
-	print("wave: "+typeof(wave));
+	print("wave: "+wave.b);
 	if(tim>timlimit)
 	{
 		// Waves 0 to 3 always spawn their own obstacle type. From wave 4 onward, the type is

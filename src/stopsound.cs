@@ -12,9 +12,9 @@ public class stopsound : MonoBehaviour {
 	
 	void Start () {
 	vol= PlayerPrefs.GetFloat("vol");
-	// The stored count is written before it is incremented, so it is not the new value.
-	PlayerPrefs.SetFloat("soundCount",soundCount);
+	// This counts launches: the stored count goes up by one each time.
 	soundCount+=1+PlayerPrefs.GetFloat("soundCount");
+	PlayerPrefs.SetFloat("soundCount",soundCount);
 		// On the first launch, sound starts muted with a volume of 0.
 		if(soundCount<=1)
 		{
