@@ -80,8 +80,9 @@ public static class Program {
 		path.Ani2 = new GameObject("anim2", typeof(Animator)).GetComponent<Animator>();
 		new GameObject("waves", typeof(wave));
 		var spawner = new GameObject("spawner", typeof(CreateObstacle));
-		spawner.GetComponent<CreateObstacle>().roll = spawner;
-		spawner.GetComponent<CreateObstacle>().Obstacle = new[] { Prefab("block", "Untagged"), Prefab("bar", "obstacle"), Prefab("ring", "obstacle"), Prefab("fan", "obstacle") };
+		var create = spawner.GetComponent<CreateObstacle>();
+		create.roll = spawner;
+		create.Obstacle = new[] { Prefab("block", "Untagged"), Prefab("bar", "obstacle"), Prefab("ring", "obstacle"), Prefab("fan", "obstacle") };
 		new GameObject("player", typeof(Collider), typeof(Player), typeof(playerhit));
 		new GameObject("hit", typeof(Collider));
 		new GameObject("wall", typeof(Collider));

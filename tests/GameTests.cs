@@ -33,6 +33,7 @@ public class GameTests {
 		Run("wait 0.2");
 		Assert.Equal(1, Application.loadedLevel);
 	}
+
 	[Fact]
 	public void StartScreenStartsPlayOnClickOrAfterThreeSeconds() {
 		Play();
