@@ -9,6 +9,7 @@ public class Object {
 	public static Object Instantiate(Object original, Vector3 position, Vector3 rotation) {
 		var o = (GameObject)original;
 		var copy = new GameObject(o.name + "(Clone)") { tag = o.tag };
+		// The first component is the Transform, which the new object has already.
 		foreach (var c in o.components.Skip(1)) {
 			var n = (Component)c.MemberwiseClone();
 			n.gameObject = copy;
