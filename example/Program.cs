@@ -56,7 +56,8 @@ public static class Program {
 			if (o.transform.rotation.x != 0) s += " turned " + o.transform.rotation.x;
 			var text = o.GetComponent<TextMesh>();
 			if (text != null) s += " \"" + text.text + "\"";
-			if (o.renderer != null) s += " " + o.renderer.material.color + (o.renderer.enabled ? "" : " hidden");
+			var renderer = o.renderer;
+			if (renderer != null) s += " " + renderer.material.color + (renderer.enabled ? "" : " hidden");
 			if (o.GetComponent<AudioSource>()?.isPlaying == true) s += " playing";
 			var animator = o.GetComponent<Animator>();
 			if (animator != null) s += string.Concat(animator.floats.Select(f => " " + f.Key + "=" + f.Value));

@@ -199,6 +199,6 @@ public class GameTests {
 		Assert.Equal(1, AudioListener.volume);
 		Run("click mute", "click mute");
 		Assert.Equal(0, AudioListener.volume);
-		Assert.True(GameObject.Find("overlay").renderer.enabled);
+		Assert.True(Get<Renderer>("overlay").enabled);
 	}
 }
