@@ -18,8 +18,7 @@ public class CreateObstacle : MonoBehaviour {
 	}
 	public GameObject[] Obstacle;
 	void Update () {
-	var on = true;
-	if(GameOn.gameon==on)
+	if(GameOn.gameon)
 	{
 	tim+=1*Time.deltaTime;
 	print("wave: "+wave.b);

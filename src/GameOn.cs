@@ -28,9 +28,8 @@ public class GameOn : MonoBehaviour {
 	public GameObject scoretext;
 	public GameObject highscoretext;
 	void Update () {
-	var on= true;
 	scoreupdate();
-	if(gameon==on)
+	if(gameon)
 	{
 		coltim+=1*Time.deltaTime;
 		
@@ -48,7 +47,7 @@ public class GameOn : MonoBehaviour {
 		
 	
 	}
-if(GameOver==on)
+if(GameOver)
 {
 tim +=1*Time.deltaTime;
 gameover.SetActive(true);
@@ -70,11 +69,10 @@ Application.LoadLevel(Application.loadedLevel);
 	
 	 public void scoreupdate()
 	 {
-	var on = true;
 	scoretext.GetComponent<TextMesh>().text = ""+score+" km";
 	highscoretext.GetComponent<TextMesh>().text = ""+PlayerPrefs.GetFloat("highscore")+" km";
 	// The score is seconds of play, shown as km. One second adds 1.
-	if(gameon == on)
+	if(gameon)
 	score+=1*Time.deltaTime;
 	
 	 }

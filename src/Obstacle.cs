@@ -10,8 +10,7 @@ public class Obstacle : MonoBehaviour {
 	}
 	
 	void Update () {
-	var on = true;
-	if(GameOn.gameon==on)
+	if(GameOn.gameon)
 {
 }
 

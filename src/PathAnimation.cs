@@ -11,8 +11,7 @@ public class PathAnimation: MonoBehaviour {
 	}
 	
 	void Update () {
-	var on = true;
-	if(GameOn.gameon==on)
+	if(GameOn.gameon)
 	{
 	// The animation speed is 1 while playing and 0 otherwise, so the path freezes on start and on
 	// crash.

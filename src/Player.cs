@@ -13,13 +13,12 @@ public class Player : MonoBehaviour {
 	}
 	
 	void Update () {
-	var on = true;
-	if(GameOn.gameon==on)
+	if(GameOn.gameon)
 	{
 	keybord();
 	Tilt();
 	// die is reset after use, so the blast spawns only once per death.
-	if(die==on)
+	if(die)
 	{
 	GameObject go2= (GameObject)Resources.Load("Prefs/blast", typeof(GameObject));
 	Instantiate (go2, transform.position, transform.rotation);

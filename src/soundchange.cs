@@ -13,11 +13,10 @@ public class soundchange : MonoBehaviour {
 	
 	void Update ()
 	{
-	var on= true;
 	// This writes the value from the previous frame. 1 means play and 2 means stopped, as
 	// soundloop reads them.
 	soundloop.destroysound1= soundnum;
-	if(GameOn.gameon==on)
+	if(GameOn.gameon)
 	soundnum = 1;
 	if(!GameOn.gameon)
 	soundnum = 2;

@@ -36,8 +36,7 @@ public class soundcontrol : MonoBehaviour {
 	
 	void OnMouseDown()
 	{
-	var on = true;
-	if(soundon==on)
+	if(soundon)
 	{
 	vol = 0;
 	PlayerPrefs.SetFloat("volumeintt",vol);

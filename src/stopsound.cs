@@ -33,9 +33,8 @@ public class stopsound : MonoBehaviour {
 	}
 	void OnMouseDown()
 	{
-	var on = true;
 	// A click toggles the sound, saves the volume, and shows the overlay when muted.
-	if(sound==on)
+	if(sound)
 	{
 	sound=false;
 	vol=0;

@@ -13,8 +13,7 @@ public class wave : MonoBehaviour {
 	}
 	
 	void Update () {
-	var on = true;
-	if(GameOn.gameon==on)
+	if(GameOn.gameon)
 		{
 	wavetim+=1*Time.deltaTime;
 	
