@@ -21,20 +21,20 @@ public class CreateObstacle : MonoBehaviour {
 	if(GameOn.gameon)
 	{
 	tim+=1*Time.deltaTime;
-	print("wave: "+wave.b);
+	print("wave: "+wave.number);
 	if(tim>timlimit)
 	{
 		// Waves 0 to 3 always spawn their own obstacle type. From wave 4 onward, the type is
 		// picked at random from indexes 0 to 3, so Obstacle needs at least four entries.
-		if(wave.b==0)
+		if(wave.number==0)
 		Instantiate (Obstacle[0], transform.position, transform.rotation);
-		if(wave.b==1)
+		if(wave.number==1)
 		Instantiate (Obstacle[1], transform.position, transform.rotation);
-		if(wave.b==2)
+		if(wave.number==2)
 		Instantiate (Obstacle[2], transform.position, transform.rotation);
-		if(wave.b==3)
+		if(wave.number==3)
 		Instantiate (Obstacle[3], transform.position, transform.rotation);
-		if(wave.b>=4)
+		if(wave.number>=4)
 		{
 		Instantiate (Obstacle[(int)i], transform.position, transform.rotation);
 		// The integer Random.Range excludes 4, so the result is 0 to 3. It chooses the next spawn,

@@ -2,7 +2,7 @@ using UnityEngine;
 [System.Serializable]
 public class wave : MonoBehaviour {
 	[System.NonSerialized]
-	public static float b;
+	public static float number;
 	private float wavetim;
 	public wave () {
 	
@@ -17,11 +17,11 @@ public class wave : MonoBehaviour {
 		{
 	wavetim+=1*Time.deltaTime;
 	
-	// The wave count goes up every 15 seconds of play. b is static, so it is never reset here.
+	// The wave count goes up every 15 seconds of play. number is static, so it is never reset here.
 	if(wavetim>15)
 	{
 	wavetim=0;
-	b=b+1;
+	number=number+1;
 	}
 	}
 	}

@@ -11,7 +11,7 @@ public class GameTests {
 		Input.keys.Clear();
 		Input.acceleration = Vector3.zero;
 		PlayerPrefs.DeleteAll();
-		wave.b = 0;
+		wave.number = 0;
 		stopsound.soundCount = 0;
 	}
 	static void Run(params string[] lines) {
@@ -77,10 +77,10 @@ public class GameTests {
 	public void WaveGoesUpEveryFifteenSecondsOfPlayOnly() {
 		Play();
 		Run("wait 14.9", "hit block(Clone) hit", "wait 2.9");
-		Assert.Equal(0, wave.b);
+		Assert.Equal(0, wave.number);
 		Play();
 		Run("wait 15.1");
-		Assert.Equal(1, wave.b);
+		Assert.Equal(1, wave.number);
 	}
 
 	[Fact]
@@ -88,13 +88,13 @@ public class GameTests {
 		Play();
 		var roll = GameObject.Find("spawner").transform;
 		var angle = roll.rotation.x;
-		wave.b = 2;
+		wave.number = 2;
 		Run("wait 4.9");
 		Assert.Empty(Clones());
 		Run("wait 5.2");
 		Assert.Equal(new[] { "ring(Clone)", "ring(Clone)" }, Clones());
 		Assert.NotEqual(angle, roll.rotation.x);
-		wave.b = 4;
+		wave.number = 4;
 		Run("wait 200");
 		Assert.Equal(4, Clones().Distinct().Count());
 	}
@@ -128,7 +128,7 @@ public class GameTests {
 	public void PlayerDiesOnceWhereItIsByABlockOrAnObstacleOnly(float type, string name) {
 		Play();
 		GameObject.Find("player").transform.position.x = 2;
-		wave.b = type;
+		wave.number = type;
 		Run("hit player wall", "wait 5.1");
 		Assert.True(GameOn.gameon);
 		Run("hit player " + name, "hit player " + name);
