@@ -2,7 +2,7 @@ using UnityEngine;
 [System.Serializable]
 public class CreateObstacle : MonoBehaviour {
 	private float tim;
-	private float i;
+	private float nextType;
 	public float timlimit;
 	public float lim1;
 	public float lim2;
@@ -36,10 +36,10 @@ public class CreateObstacle : MonoBehaviour {
 		Instantiate (Obstacle[3], transform.position, transform.rotation);
 		if(wave.number>=4)
 		{
-		Instantiate (Obstacle[(int)i], transform.position, transform.rotation);
+		Instantiate (Obstacle[(int)nextType], transform.position, transform.rotation);
 		// The integer Random.Range excludes 4, so the result is 0 to 3. It chooses the next spawn,
 		// not the current one.
-		i=Random.Range(0,4);
+		nextType=Random.Range(0,4);
 		}
 		tim=0;
 		roll.transform.Rotate(Random.Range(0, 359),0,0);

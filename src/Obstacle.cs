@@ -24,8 +24,8 @@ public class Obstacle : MonoBehaviour {
 	if(col.gameObject.name=="hit")
 	{
 	
-	GameObject go2= (GameObject)Resources.Load("Prefs/blast", typeof(GameObject));
-	Instantiate (go2, transform.position, transform.rotation);
+	GameObject blast= (GameObject)Resources.Load("Prefs/blast", typeof(GameObject));
+	Instantiate (blast, transform.position, transform.rotation);
 	// The collider is turned off so the same crash cannot trigger twice.
 	collider.enabled = false;
 	GameOn.gameon=false;

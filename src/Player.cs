@@ -20,8 +20,8 @@ public class Player : MonoBehaviour {
 	// die is reset after use, so the blast spawns only once per death.
 	if(die)
 	{
-	GameObject go2= (GameObject)Resources.Load("Prefs/blast", typeof(GameObject));
-	Instantiate (go2, transform.position, transform.rotation);
+	GameObject blast= (GameObject)Resources.Load("Prefs/blast", typeof(GameObject));
+	Instantiate (blast, transform.position, transform.rotation);
 	Debug.Log("dead");
 	GameOn.gameon=false;
 	GameOn.GameOver=true;

@@ -27,11 +27,11 @@ public class soundcontrol : MonoBehaviour {
 	void Update () {
 	// Each frame, the volume is applied from the stored preference.
 	AudioListener.volume=PlayerPrefs.GetFloat("volumeintt");
-	Color colluor=renderer.material.color;
+	Color colour=renderer.material.color;
 	// Alpha is volume + 0.2, so the icon dims when muted but stays visible.
 	float a = PlayerPrefs.GetFloat("volumeintt")+0.2f;
-	colluor.a=a;
-	renderer.material.color=colluor;
+	colour.a=a;
+	renderer.material.color=colour;
 	}
 	
 	void OnMouseDown()
