@@ -20,7 +20,7 @@ public class soundcontrol : MonoBehaviour {
 	vol = 1;
 	PlayerPrefs.SetFloat("volumeintt",vol);
 	PlayerPrefs.Save();
-	AudioListener.volume = 1;
+	AudioListener.volume = vol;
 	}
 	}
 	

@@ -19,7 +19,7 @@ public class stopsound : MonoBehaviour {
 		if(soundCount<=1)
 		{
 	vol= 0;
-	PlayerPrefs.SetFloat("vol",0);
+	PlayerPrefs.SetFloat("vol",vol);
 	}
 	}
 	
