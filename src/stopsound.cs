@@ -25,7 +25,7 @@ public class stopsound : MonoBehaviour {
 	
 	void Update () {
 	AudioListener.volume= vol;
-	// The mute overlay shows only when the volume is exactly 0 or exactly 1.
+	// The mute overlay shows at volume 0 and hides at volume 1; other values leave it as it is.
 	if(vol==0)
 	bgtexture1.renderer.enabled = true;
 	else if(vol==1)
