@@ -9,6 +9,7 @@ public class wave : MonoBehaviour {
 	}
 	
 	void Start () {
+	number=0;
 	
 	}
 	
@@ -17,7 +18,7 @@ public class wave : MonoBehaviour {
 		{
 	wavetim+=1*Time.deltaTime;
 	
-	// The wave count goes up every 15 seconds of play. number is static, so it is never reset here.
+	// The wave count goes up every 15 seconds of play. number is static, so Start sets it back to 0 for each run.
 	if(wavetim>15)
 	{
 	wavetim=0;
