@@ -81,6 +81,8 @@ public class GameTests {
 		Play();
 		Run("wait 15.1");
 		Assert.Equal(1, wave.number);
+		Run("hit block(Clone) hit", "wait 3.1");
+		Assert.Equal(0, wave.number);
 	}
 
 	[Fact]
