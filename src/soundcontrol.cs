@@ -10,7 +10,7 @@ public class soundcontrol : MonoBehaviour {
 	}
 	
 	void Start () {
-	soundon = false;
+	soundon = PlayerPrefs.GetFloat("volumeintt")>0;
 	// This counts launches. The first launch gives 1, and only then is the volume set to full.
 	startsound= 1+PlayerPrefs.GetFloat("startsound");
 	PlayerPrefs.SetFloat("startsound",startsound);
@@ -18,6 +18,7 @@ public class soundcontrol : MonoBehaviour {
 	if(startsound<=1)
 	{
 	vol = 1;
+	soundon = true;
 	PlayerPrefs.SetFloat("volumeintt",vol);
 	PlayerPrefs.Save();
 	AudioListener.volume = vol;

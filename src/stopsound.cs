@@ -21,6 +21,7 @@ public class stopsound : MonoBehaviour {
 	vol= 0;
 	PlayerPrefs.SetFloat("vol",vol);
 	}
+	sound= vol>0;
 	}
 	
 	void Update () {

@@ -177,7 +177,7 @@ public class GameTests {
 	public void SoundButtonSwitchesTheVolumeAndDimsItsIcon() {
 		Program.Start(1);
 		Assert.Equal(1, PlayerPrefs.GetFloat("volumeintt"));
-		Run("click sound", "click sound");
+		Run("click sound");
 		Assert.Equal(0, AudioListener.volume);
 		Assert.Equal(0.2f, Get<Renderer>("sound").material.color.a);
 		Program.Start(1);
@@ -199,7 +199,7 @@ public class GameTests {
 		stopsound.soundCount = 0;
 		Program.Start(0);
 		Assert.Equal(1, AudioListener.volume);
-		Run("click mute", "click mute");
+		Run("click mute");
 		Assert.Equal(0, AudioListener.volume);
 		Assert.True(Get<Renderer>("overlay").enabled);
 	}
