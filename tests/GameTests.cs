@@ -11,7 +11,6 @@ public class GameTests {
 		Input.keys.Clear();
 		Input.acceleration = Vector3.zero;
 		PlayerPrefs.DeleteAll();
-		wave.number = 0;
 		stopsound.soundCount = 0;
 	}
 	static void Run(params string[] lines) {
